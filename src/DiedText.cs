@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class DiedText : MonoBehaviour {
+    /// <summary>
+    /// Messages are set in the Inspector.
+    /// </summary>
+    [SerializeField]string[] mstrDieMsg;
+
+    void OnEnable()
+    {
+    }
+    
+}
