@@ -8,6 +8,7 @@ public class DiedText : MonoBehaviour {
 
     void OnEnable()
     {
+        GetComponent<UnityEngine.UI.Text>().text = mstrDieMsg[Random.Range(0, mstrDieMsg.Length)];
     }
     
 }

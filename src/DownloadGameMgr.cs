@@ -8,6 +8,7 @@ public class DownloadGameMgr : MonoBehaviour {
         // Subscribes in Awake and unsubscribes in OnDestroy, so the handler stays hooked while the
         // object is disabled.
         IniTDelegates();
+        InitValues();
 	}
 
     void OnDestroy () {
@@ -59,6 +60,10 @@ public class DownloadGameMgr : MonoBehaviour {
     }
     void OnShowSelf()
     {
+        if (!IsGameDownloaded(mstrGameLink))
+        {
+            this.gameObject.SetActive(true);
+        }
     }
     #endregion DELEGATES
 }

@@ -208,7 +208,7 @@ void OnDisable () {
                     _icarToCheck = 3;
                     break;
                 }
-            case 11:
+            case 12:
                 {
                     _icarToCheck = 4;
                     break;

@@ -32,7 +32,9 @@ public class MissionDoneCelebration_Parking : MonoBehaviour {
 
     internal void PauseOrResumeGame()
     {
-        
+        mbPauseEnabled = !mbPauseEnabled;
+        Time.timeScale = mbPauseEnabled ? 0 : 1;
+        AudioListener.volume = mbPauseEnabled ? 0 : 1;
     }
 
     void OnGUI()

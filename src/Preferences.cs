@@ -271,8 +271,7 @@ public class Preferences {
             SetUserEarnedCoins("0", _strSalt);
             return "0";
         } else {
-            // Returns "0" even when a value is stored, so stored coins are never read back here.
-            return "0";
+            return strTotalCoins;
         }
     }
     public void SetUserEarnedCoins(string _strEarnedCoins, string _strSalt) {
