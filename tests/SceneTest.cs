@@ -45,4 +45,9 @@ public abstract class SceneTest {
 		Add<MissionControl_Paking>("MissionControl");
 		EnginePlayer.RunFrame(0.02f);
 	}
+
+	protected void CompleteLevel(string _strLevel) {
+		PlayLevel(_strLevel);
+		ActionContainer.mobjMissionDone();
+	}
 }
