@@ -11,7 +11,7 @@ public class ActionContainer : MonoBehaviour
     internal static Action mobjMissionRestart;
     internal static Action mobjActionObstacleHit;
 
-	void Awake () {
+	void OnEnable () {
         // Adding an empty handler keeps each delegate non-null so callers can invoke without a
         // null check.
         mobjMissionStart += DummyMethod;

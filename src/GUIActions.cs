@@ -41,7 +41,7 @@ public class GUIActions : MonoBehaviour
         internal static Action mobjPlayMenuAudio;
     internal static Action mobjStopMenuAudio;
 
-	void Awake () {
+	void OnEnable () {
         // Adding an empty handler keeps each delegate non-null so callers can invoke without a
         // null check.
         mobjActionPauseShow += DummyMethod;
@@ -72,11 +72,9 @@ public class GUIActions : MonoBehaviour
             mobjActionSteerSideChanged += DummyMethod;
     }
 	
-	void OnEnable () {
-	}
 	/// <summary>
-	/// Removes the placeholders; after this, invoking a delegate with no other subscribers throws
-	/// NullReferenceException.
+	/// Removes the placeholders; until OnEnable adds them again, invoking a delegate with no other
+	/// subscribers throws NullReferenceException.
 	/// </summary>
 	void OnDisable () {
         mobjActionPauseShow -= DummyMethod;

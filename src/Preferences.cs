@@ -38,9 +38,8 @@ public class Preferences {
 				return 2; // default steer control is code 2
 			}
 			else{
-				// Convert.ToInt16 throws on non-numeric text and on values beyond 32767, even
-				// though the property is int.
-				return Convert.ToInt16(strCode);
+				// Convert.ToInt32 throws on non-numeric text.
+				return Convert.ToInt32(strCode);
 			}
 		}
 		set{
@@ -55,7 +54,7 @@ public class Preferences {
 				return 1; // default value is 1
 			}
 			else{
-				return Convert.ToInt16(strCode);
+				return Convert.ToInt32(strCode);
 			}
 		}
 		set{
@@ -70,7 +69,7 @@ public class Preferences {
 				return 1; // default value is 1
 			}
 			else{
-				return Convert.ToInt16(strCode);
+				return Convert.ToInt32(strCode);
 			}
 		}
 		set{
@@ -188,7 +187,7 @@ public class Preferences {
 				return 0; // default value is 0
 			}
 			else{
-				return Convert.ToInt16(strTodaysBest);
+				return Convert.ToInt32(strTodaysBest);
 			}
 		}
 		set{
