@@ -5,7 +5,7 @@ using Xunit;
 
 public class MissionTests : SceneTest {
 	[Fact]
-	public void Job1_LevelStart_HidesUiStopsMusicRaisesEvents_TutorialOnlyOnFirstPlay() {
+	public void LevelStart_HidesUiStopsMusicRaisesEvents_TutorialOnlyOnFirstPlay() {
 		string strRaised = "";
 		GUIActions.mobjActionAllHide += () => strRaised += "hide ";
 		GUIActions.mobjStopMenuAudio += () => strRaised += "music-off ";
@@ -24,14 +24,14 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job2_MissionDoneAtLevel4_UnlocksLevel5AndCarSlot2() {
+	public void MissionDoneAtLevel4_UnlocksLevel5AndCarSlot2() {
 		CompleteLevel("Level_4");
 		Assert.Equal('1', mobjPrefs.GetLevelUnlockStatus(mstrSalt)[5]);
 		Assert.Equal('1', mobjPrefs.GetUserUnlockedCar(mstrSalt)[2]);
 	}
 
 	[Fact]
-	public void Job2_CarUnlocks_NextCarAtLevel8_NoneOnReplayOrAtLevel5() {
+	public void CarUnlocks_NextCarAtLevel8_NoneOnReplayOrAtLevel5() {
 		int iCarMessages = 0;
 		GUIActions.mobjActionsUnlockCarMsg += () => iCarMessages++;
 		CompleteLevel("Level_4");
@@ -50,7 +50,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job2_Level12_UnlocksOneCarAndItsReplayNoMore() {
+	public void Level12_UnlocksOneCarAndItsReplayNoMore() {
 		mobjPrefs.SetCarUnlockStatus("1111000000000000000000000000000", mstrSalt);
 		CompleteLevel("Level_12");
 		CompleteLevel("Level_12");
@@ -58,7 +58,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job2_StarTotals10_27_50_SetAchievements4_5_7_And100SetsNone() {
+	public void StarTotals10_27_50_SetAchievements4_5_7_And100SetsNone() {
 		string[] arrStars = { "3331", new string('3', 9), new string('3', 16) + "2", new string('3', 33) + "1" };
 		int[] arrAchievement = { 4, 5, 7, -1 };
 		for (int i = 0; i < arrStars.Length; i++) {
@@ -70,7 +70,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job3_FirstMissionDonePausesTheGame_SecondChangesNothing_StartResets() {
+	public void FirstMissionDonePausesTheGame_SecondChangesNothing_StartResets() {
 		Add<ActionContainer>("Actions");
 		MissionDoneCelebration_Parking objCelebration = Add<MissionDoneCelebration_Parking>("Celebration");
 		EnginePlayer.RunFrame(0.02f);
@@ -90,7 +90,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job13_EveryStaticEventCanBeRaisedWhileItsObjectLives() {
+	public void EveryStaticEventCanBeRaisedWhileItsObjectLives() {
 		Add<GUIActions>("GUI");
 		Add<ActionContainer>("Actions");
 		foreach (Type objType in new[] { typeof(GUIActions), typeof(ActionContainer) }) {

@@ -3,7 +3,7 @@ using Xunit;
 
 public class PreferencesTests : SceneTest {
 	[Fact]
-	public void Job4_SettingsAndProgress_DefaultWhenUnset_ReadBackWhenSaved() {
+	public void SettingsAndProgress_DefaultWhenUnset_ReadBackWhenSaved() {
 		Assert.Equal(2, mobjPrefs.SteerControlCode);
 		Assert.True(mobjPrefs.Sound);
 		Assert.Equal("0", mobjPrefs.GetHighScore(mstrSalt));
@@ -20,13 +20,13 @@ public class PreferencesTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job4_StoredCoinsReadBack() {
+	public void StoredCoinsReadBack() {
 		mobjPrefs.SetUserEarnedCoins("250", mstrSalt);
 		Assert.Equal("250", mobjPrefs.GetUserEarnedCoins(mstrSalt));
 	}
 
 	[Fact]
-	public void Job4_LevelString_TwoLeadingOnesReadAsFour_LongerReadsAsStored() {
+	public void LevelString_TwoLeadingOnesReadAsFour_LongerReadsAsStored() {
 		mobjPrefs.SetLevelUnlockStatus("1100000000000000000000000000000000000000000", mstrSalt);
 		Assert.Equal("1111000000000000000000000000000000000000000", mobjPrefs.GetLevelUnlockStatus(mstrSalt));
 		mobjPrefs.SetLevelUnlockStatus("1111100000000000000000000000000000000000000", mstrSalt);
@@ -34,7 +34,7 @@ public class PreferencesTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job4_UserIdAndInstallDateKeptFromFirstRead_EncryptedValueReadsBack() {
+	public void UserIdAndInstallDateKeptFromFirstRead_EncryptedValueReadsBack() {
 		string strUserId = mobjPrefs.UserId, strInstallDate = mobjPrefs.InstallDate;
 		Assert.Equal(strUserId, mobjPrefs.GetPreferenceValue("UserId"));
 		Assert.Equal(strInstallDate, mobjPrefs.GetPreferenceValue("InstallDate"));

@@ -4,7 +4,7 @@ using Xunit;
 
 public class SceneObjectTests : SceneTest {
 	[Fact]
-	public void Job9_PlayerTouchFreesEveryPiece_OtherObjectsFreeNothing() {
+	public void PlayerTouchFreesEveryPiece_OtherObjectsFreeNothing() {
 		GameObject objGroup = new GameObject("Obstacles");
 		Rigidbody[] arrPieces = { Add<Rigidbody>("Barrel"), Add<Rigidbody>("Crate") };
 		foreach (Rigidbody objPiece in arrPieces) {
@@ -19,7 +19,7 @@ public class SceneObjectTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job10_VehicleWithinReachShowsPromptAndETakesThePlayerIn_OutOfReachNothing() {
+	public void VehicleWithinReachShowsPromptAndETakesThePlayerIn_OutOfReachNothing() {
 		GameObject objPlayer = Add<BoxCollider>("Player", "Player").gameObject;
 		objPlayer.AddComponent<RCCEnterExitPlayer>();
 		GameObject objVehicle = new GameObject("Vehicle");
@@ -41,7 +41,7 @@ public class SceneObjectTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job11_PedalInputRisesBySensitivityWhilePressed_FallsToZeroWhenReleased() {
+	public void PedalInputRisesBySensitivityWhilePressed_FallsToZeroWhenReleased() {
 		RCCNGUIController objPedal = Add<RCCNGUIController>("Pedal");
 		objPedal.SendMessage("OnPress", true);
 		EnginePlayer.RunFrame(0.1f);
@@ -54,7 +54,7 @@ public class SceneObjectTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job12_GizmosMarkEachWaypointTheLinesTheLoopAndEachBrakeZone() {
+	public void GizmosMarkEachWaypointTheLinesTheLoopAndEachBrakeZone() {
 		RCCAIWaypointsContainer objWaypoints = Add<RCCAIWaypointsContainer>("Waypoints");
 		for (int i = 0; i < 3; i++) {
 			Transform objPoint = new GameObject("Waypoint").transform;
@@ -75,7 +75,7 @@ public class SceneObjectTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job14_EnabledDiedTextShowsOneOfItsMessages() {
+	public void EnabledDiedTextShowsOneOfItsMessages() {
 		GameObject objDied = new GameObject("DiedText");
 		objDied.SetActive(false);
 		Text objText = objDied.AddComponent<Text>();

@@ -4,7 +4,7 @@ using Xunit;
 
 public class ServicesTests : SceneTest {
 	[Fact]
-	public void Job5_FacebookShownWhenLoaded_ElseAdMob_FacebookLoadsAgain5sAfterShow() {
+	public void FacebookShownWhenLoaded_ElseAdMob_FacebookLoadsAgain5sAfterShow() {
 		GameObject objAds = new GameObject("Ads");
 		FaceBookAds objFacebook = objAds.AddComponent<FaceBookAds>();
 		objAds.AddComponent<AdmobAds>();
@@ -21,7 +21,7 @@ public class ServicesTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job6_LevelEventsCarryTheMinuteBucketAndFlag() {
+	public void LevelEventsCarryTheMinuteBucketAndFlag() {
 		Analytics_ToUse objAnalytics = Add<Analytics_ToUse>("Analytics");
 		objAnalytics.LevelFailed(3, 4, true);
 		objAnalytics.LevelCompleted(3, 1, false);
@@ -32,7 +32,7 @@ public class ServicesTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job6_QuitAfter150sSendsTwoToThreeMinutesAndLastUnlockedLevel() {
+	public void QuitAfter150sSendsTwoToThreeMinutesAndLastUnlockedLevel() {
 		Analytics_ToUse objAnalytics = Add<Analytics_ToUse>("Analytics");
 		objAnalytics.lastLevelUnlocked = 7;
 		for (int i = 0; i < 150; i++) EnginePlayer.RunFrame(1f);
@@ -41,7 +41,7 @@ public class ServicesTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job7_SignedInAchievementsAndScoreAreShown_SignOut() {
+	public void SignedInAchievementsAndScoreAreShown_SignOut() {
 		GameServices objServices = Add<GameServices>("GameServices");
 		EnginePlayer.RunFrame(0.02f);
 		Assert.Contains("Player log in:True", ConsoleText);
@@ -58,7 +58,7 @@ public class ServicesTests : SceneTest {
 	}
 
 	[Fact]
-	public void Job8_ShowDownloadEventShowsThePanel_ItsButtonOpensTheStoreLink() {
+	public void ShowDownloadEventShowsThePanel_ItsButtonOpensTheStoreLink() {
 		Add<GUIActions>("GUI");
 		Button objButton = Add<Button>("DownloadPanel");
 		EnginePlayer.SetSerializedField(objButton.gameObject.AddComponent<DownloadGameMgr>(), "mstrGameLink", "market://details?id=other.game");
