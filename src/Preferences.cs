@@ -163,16 +163,16 @@ public class Preferences {
 	 */
 	public string AchievementRetrievedUploaded{
 		get{
-			string strAchievedAndUpdaalocaded = this.GetPreferenceValue(mstrAchievementAchievedUploaded);
+			string strAchievedAndUploaded = this.GetPreferenceValue(mstrAchievementAchievedUploaded);
 			// Each character is one achievement flag; the default has 31 positions while
 			// AchievementRetrieved defaults to 25.
-			if(strAchievedAndUpdaalocaded ==string.Empty){
+			if(strAchievedAndUploaded ==string.Empty){
 				// 0 means not achieved yet
 				return "0000000000000000000000000000000"; // default value 0000000000000000000000000000000
 			}
 			else{
 				// 1 means not retried yet after achieving
-				return strAchievedAndUpdaalocaded;
+				return strAchievedAndUploaded;
 			}
 		}
 		set{
@@ -210,14 +210,11 @@ public class Preferences {
 	#region AUDIO_VIBRATION
 	public bool Sound {
 		get {
-			bool blnSoundEnabled;
 			string strSnd =this.GetPreferenceValue (mstrSound);
 			if(strSnd == string.Empty )
 			{
-               blnSoundEnabled =true;
-				 // Assigning strSnd has no effect; the default true is returned but never saved.
-				 strSnd = Convert.ToString(true);
-				return blnSoundEnabled;
+				// The default true is returned but never saved.
+				return true;
 			}
 
 			return (Convert.ToBoolean (strSnd) );
@@ -230,16 +227,13 @@ public class Preferences {
 
 	public bool TutorialShown {
 		get {
-			bool blnTutShown;
-			string strSnd = this.GetPreferenceValue (mstrTutorial);
-			if(strSnd == string.Empty )
+			string strTutShown = this.GetPreferenceValue (mstrTutorial);
+			if(strTutShown == string.Empty )
 			{
-              blnTutShown =true;
 				// Unset reads as true and is not persisted.
-				strSnd = Convert.ToString(true);
-				return blnTutShown;
+				return true;
 			}
-			return (Convert.ToBoolean( strSnd));
+			return (Convert.ToBoolean( strTutShown));
 		}
 		set {
 			this.SetPreferenceValue(mstrTutorial, Convert.ToString (value));
