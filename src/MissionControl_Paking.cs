@@ -184,7 +184,7 @@ void OnDisable () {
         for (int iCnt = 0; iCnt< strUnlockStatus.Length; iCnt++)
         {
             CarStatus = strUnlockStatus[iCnt];
-            if(CarStatus.ToString()=="0")
+            if(CarStatus=='0')
             {
                 break;
             }
@@ -220,15 +220,14 @@ void OnDisable () {
                 }
         }
 
-        return (DelegateContainer.getCarUnlockStatus()[_icarToCheck]=='0'? true:false );
+        return (DelegateContainer.getCarUnlockStatus()[_icarToCheck]=='0');
     }
 
     int GetLevelNoCurrent()
     {
         // Scene names must contain an underscore followed by an integer, e.g. "Level_7" gives 7;
         // otherwise Parse or the index throws.
-        int iLevelIndex = int.Parse((Application.loadedLevelName.Split('_'))[1]);
-        return iLevelIndex;
+        return int.Parse((Application.loadedLevelName.Split('_'))[1]);
     }
 
     void UnlockNextMission()
@@ -248,11 +247,9 @@ void OnDisable () {
     }
     int GetNextLevelToUnlock()
     {
-        int iNextLevelIndex = 0;
         int iCurrentLevelIndex = int.Parse((Application.loadedLevelName.Split('_'))[1]);
 
-        iNextLevelIndex = iCurrentLevelIndex + 1;
-             return iNextLevelIndex;
+        return iCurrentLevelIndex + 1;
     }
 
     /* calculating the level time category in minutes
@@ -261,25 +258,25 @@ void OnDisable () {
     {
   
         // Only times under 5 minutes get a category; longer times return an empty string.
-        float strTmpTime = Time.timeSinceLevelLoad/60f;
+        float fTmpTime = Time.timeSinceLevelLoad/60f;
         string strTimeCategory = string.Empty;
-        if (strTmpTime < 1)
+        if (fTmpTime < 1)
         {
             strTimeCategory = "0-1 min";
         }
-        else if (strTmpTime < 2)
+        else if (fTmpTime < 2)
         {
             strTimeCategory = "1-2 min";
         }
-        else if (strTmpTime < 3)
+        else if (fTmpTime < 3)
         {
             strTimeCategory = "2-3 min";
         }
-        else if (strTmpTime < 4)
+        else if (fTmpTime < 4)
         {
             strTimeCategory = "3-4 min";
         }
-        else if (strTmpTime < 5)
+        else if (fTmpTime < 5)
         {
             strTimeCategory = "4-5 min";
         }
