@@ -64,11 +64,8 @@ public class DynamicObstable : MonoBehaviour {
 
     bool IsPlayer(Collider _objColl)
     {
-        bool blnImPlayer = false;
         // Both tags must exist in the project's tag list, as CompareTag-style checks fail on
         // unknown tags.
-        blnImPlayer = (_objColl.tag == "Player" || _objColl.tag == "PlayerBody" );
-
-        return blnImPlayer;
+        return (_objColl.tag == "Player" || _objColl.tag == "PlayerBody" );
     }
 }
